@@ -1,0 +1,239 @@
+using System;
+
+namespace Lormevex.OptionCalculator
+{
+    /// <summary>
+    /// Gumbel-style extreme-value distribution with location mu and scale beta. The mean, sigma and
+    /// variance fields are never filled from mu and beta, so Mean and Variance read zero.
+    /// </summary>
+    public class FisherTippettDistribution : IDistribution, IFunction
+    {
+        internal double inverseRoot2Pi = 1 / System.Math.Sqrt(2 * System.Math.PI);
+        internal double meanValue;
+        internal double sigmaValue;
+        internal double varianceValue;
+
+
+        public double Chi
+        {
+            get { return chiValue; }
+            set { chiValue = value; }
+        }
+
+        private DistributionFunctions activeGraphType;
+        private double functionResult;
+        private double chiValue;
+        private double muValue;
+        private double betaValue;
+
+
+        public double FunctionResult
+        {
+            get { return functionResult; }
+
+        }
+
+        public void Function()
+        {
+            functionResult = Function(chiValue);
+        }
+
+        /// <summary>
+        /// With any graph type other than probability or cumulative, this returns 0.
+        /// </summary>
+        public double Function(double chi)
+        {
+            double functionResult = 0;
+            switch (activeGraphType)
+            {
+                case DistributionFunctions.ProbabilityDistribution:
+                    functionResult = GetProbabilityDensity(chi);
+                    break;
+                case DistributionFunctions.CumulativeDistribution:
+                    functionResult = GetCumulativeDistribution(chi);
+                    break;
+                default:
+                    break;
+            }
+
+            return functionResult;
+        }
+
+        /// <summary>
+        /// Does nothing here; the Beta property is the way to change the scale.
+        /// </summary>
+        public void SetBeta(double betaFactor)
+        {
+        }
+
+        public FisherTippettDistribution(double mu, double beta)
+        {
+            muValue = mu;
+            betaValue = beta;
+        }
+
+        public double Beta
+        {
+            get { return betaValue; }
+            set { betaValue = value; }
+        }
+
+        public double Mu
+        {
+            get { return muValue; }
+            set { muValue = value; }
+        }
+        public double Mean
+        {
+            get { return meanValue; }
+        }
+
+        public double Variance
+        {
+            get { return sigmaValue * sigmaValue; }
+        }
+
+        public DistributionFunctions ActiveGraphType
+        {
+            get { return activeGraphType; }
+            set { activeGraphType = value; }
+        }
+
+        public double GetProbabilityDensity(double chi)
+        {
+            return GetPDF(chi, muValue, betaValue);
+        }
+
+        public double GetCumulativeDistribution(double chi)
+        {
+            return GetCDF(chi, muValue, betaValue);
+        }
+
+        public void CalculateParameters()
+        {
+            meanValue = 0;
+            sigmaValue = 0;
+            varianceValue = 0;
+        }
+
+        internal double GetPDF(double chi)
+        {
+            return GetPDF(chi, muValue, betaValue);
+        }
+
+        /// <summary>
+        /// Density is zeta times e to the minus zeta, divided by beta. For example, with chi equal
+        /// to mu and beta 1, zeta is 1 and the density is e^-1, about 0.368. A beta of zero gives a
+        /// division by zero, which yields infinity or NaN rather than an exception.
+        /// </summary>
+        internal double GetPDF(double chi, double mu, double beta)
+        {
+            return GetPDFNumerator(chi, mu, beta) / beta;
+        }
+
+        /// <summary>
+        /// Zeta is e raised to -(chi - mu)/beta. It grows quickly for chi far below mu and can
+        /// overflow to infinity.
+        /// </summary>
+        internal double GetZeta(double chi, double mu, double beta)
+        {
+            return System.Math.Pow(System.Math.E, GetLnZeta(chi, mu, beta));
+        }
+
+        internal double GetLnZeta(double chi, double mu, double beta)
+        {
+            return -1 * GetChiMinusMu(chi, mu) / beta;
+        }
+
+        internal double GetPDFNumerator(double chi, double mu, double beta)
+        {
+            var zeta = GetZeta(chi, mu, beta);
+            var inverseZeta = -1 * zeta;
+            return zeta * System.Math.Pow(System.Math.E, inverseZeta);
+        }
+
+        internal double GetChiMinusMu(double chi, double mu)
+        {
+            return chi - mu;
+        }
+
+        internal double GetCDF(double chi)
+        {
+            return GetCDF(chi, muValue, betaValue);
+        }
+
+        /// <summary>
+        /// The cumulative value is e to the minus zeta. At chi equal to mu this is e^-1, about
+        /// 0.368. It tends to 0 as chi goes to minus infinity and to 1 as chi goes to plus
+        /// infinity.
+        /// </summary>
+        internal double GetCDF(double chi, double mu, double beta)
+        {
+            return System.Math.Pow(System.Math.E, -1 * GetZeta(chi, mu, beta));
+        }
+
+#region Distribution Properties
+        public double GetMean()
+        {
+            double result = 0;
+            return result;
+        }
+
+
+        public double GetMedian()
+        {
+            double result = 0;
+            return result;
+
+        }
+
+        public double GetMode()
+        {
+            double result = 0;
+            return result;
+
+        }
+
+        public double GetVariance()
+        {
+            double result = 0;
+            return result;
+
+        }
+
+        public double GetSkewness()
+        {
+            double result = 0;
+            return result;
+
+        }
+
+        public double GetKurtosis()
+        {
+            double result = 0;
+            return result;
+
+        }
+
+        public double GetEntropy()
+        {
+            double result = 0;
+            return result;
+
+        }
+
+        public double GetMoment()
+        {
+            double result = 0;
+            return result;
+
+        }
+
+        public double GetCharacteristic()
+        {
+            double result = 0;
+            return result;
+        }
+        #endregion
+    }
+}
