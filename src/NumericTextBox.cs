@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Globalization;
 
-namespace Lormevex
+namespace Lormevex.OptionCalculator
 {
     public class NumericTextBox : TextBox
     {

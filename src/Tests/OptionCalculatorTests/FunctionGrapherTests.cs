@@ -78,7 +78,7 @@ namespace Lormevex.Tests.OptionCalculatorTests
             Assert.IsNotNull(graph);
             Assert.AreEqual(canvasBitmap.Width, graph.Width);
             Assert.AreEqual(canvasBitmap.Height, graph.Height);
-            Assert.IsInstanceOfType(canvasBitmap.GetType(), graph);
+            Assert.IsInstanceOf(canvasBitmap.GetType(), graph);
         }
 
         [Test]
@@ -223,7 +223,7 @@ namespace Lormevex.Tests.OptionCalculatorTests
             this.functionGrapher.SetGraphParameters(canvasBitmap, -4.0, 4.0, -4.0, 4.0);
 
             Assert.IsNotNull(((BlackScholesAlgorithm)blackScholesFunction).StatisticalDistribution);
-            Assert.IsInstanceOfType(normal.GetType(), ((BlackScholesAlgorithm)blackScholesFunction).StatisticalDistribution);
+            Assert.IsInstanceOf(normal.GetType(), ((BlackScholesAlgorithm)blackScholesFunction).StatisticalDistribution);
             Assert.IsNotNull(((BlackScholesAlgorithm)blackScholesFunction).StockPrice);
             Assert.IsNotNull(((BlackScholesAlgorithm)blackScholesFunction).StrikePrice);
             Assert.IsNotNull(((BlackScholesAlgorithm)blackScholesFunction).D1);

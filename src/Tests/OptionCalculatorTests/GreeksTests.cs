@@ -28,12 +28,12 @@ namespace Lormevex.Tests.OptionCalculatorTests
         public void TestDeltaCall()
         {
             Constructor();
-            double deltaCallA = blackScholes.GetDeltaCall(S: 5.0, X: 8.0, T: 3.0, r: 0.05, v: 0.02);
+            double deltaCallA = blackScholes.GetDeltaCall(stock: 5.0, strike: 8.0, time: 3.0, rate: 0.05, volatility: 0.02);
             // With a volatility of 0.02 the option is so far out of the money that delta is only
             // asserted to lie strictly between 0 and 1e-12.
             Assert.Greater(1.0e-12, deltaCallA);
             Assert.Less((double)0, deltaCallA);
-            double deltaCallB = blackScholes.GetDeltaCall(S: 7.0, X: 10.0, T: 7.0, r: 0.05, v: 0.3);
+            double deltaCallB = blackScholes.GetDeltaCall(stock: 7.0, strike: 10.0, time: 7.0, rate: 0.05, volatility: 0.3);
             // Each exact expectation is bracketed by two bounds about 1e-15 apart, so nearly any
             // change in the order of floating-point operations will fail these tests.
             Assert.Greater(0.651159557666835, deltaCallB);
@@ -44,12 +44,12 @@ namespace Lormevex.Tests.OptionCalculatorTests
         public void TestDeltaPut()
         {
             Constructor();
-            double deltaPutA = blackScholes.GetDeltaPut(S: 5.0, X: 8.0, T: 3.0, r: 0.05, v: 0.02);
+            double deltaPutA = blackScholes.GetDeltaPut(stock: 5.0, strike: 8.0, time: 3.0, rate: 0.05, volatility: 0.02);
             // The put delta should equal the call delta minus one, so the near-zero call delta
             // above forces the put delta into a narrow band around -1.
             Assert.Greater(-0.999999999999, deltaPutA);
             Assert.Less(-1.000000000001, deltaPutA);
-            double deltaPutB = blackScholes.GetDeltaPut(S: 7.0, X: 10.0, T: 7.0, r: 0.05, v: 0.3);
+            double deltaPutB = blackScholes.GetDeltaPut(stock: 7.0, strike: 10.0, time: 7.0, rate: 0.05, volatility: 0.3);
             // -0.348840442333165 is 0.651159557666834 minus one, which matches the call-delta case
             // with the same inputs.
             Assert.Less(-0.348840442333166, deltaPutB);
@@ -60,10 +60,10 @@ namespace Lormevex.Tests.OptionCalculatorTests
         public void TestGammaNumerator()
         {
             Constructor();
-            double gammaNumeratorA = blackScholes.GetGammaNumerator(S: 5.0, X: 8.0, T: 3.0, r: 0.05, v: 0.02);
+            double gammaNumeratorA = blackScholes.GetGammaNumerator(stock: 5.0, strike: 8.0, time: 3.0, rate: 0.05, volatility: 0.02);
             Assert.Greater(1e-13, gammaNumeratorA);
             Assert.Less((double)0, gammaNumeratorA);
-            double gammaNumeratorB = blackScholes.GetGammaNumerator(S: 7, X: 10, T: 7, r: 0.05, v: 0.3);
+            double gammaNumeratorB = blackScholes.GetGammaNumerator(stock: 7, strike: 10, time: 7, rate: 0.05, volatility: 0.3);
             Assert.Greater(0.369950368234396, gammaNumeratorB);
             Assert.Less(0.369950368234394, gammaNumeratorB);
         }

@@ -85,14 +85,14 @@ namespace Lormevex.Tests.OptionCalculatorTests
             Assert.IsNotNull(pricingModel.BlackScholesAlgorithm.StatisticalDistribution);
             // The arguments of this assertion are the expected type and then the object under
             // test.
-            Assert.IsInstanceOfType(pricingModel.NormalDistribution.GetType(), pricingModel.BlackScholesAlgorithm.StatisticalDistribution);
+            Assert.IsInstanceOf(pricingModel.NormalDistribution.GetType(), pricingModel.BlackScholesAlgorithm.StatisticalDistribution);
             Assert.AreSame(pricingModel.NormalDistribution, pricingModel.ActiveDistribution);
             Assert.AreSame(pricingModel.NormalDistribution, pricingModel.BlackScholesAlgorithm.StatisticalDistribution);
             // Switching the type should re-point both the active distribution and the algorithm to
             // the extreme-value instance.
             pricingModel.ActiveDistributionType = OptionPricingModel.DistributionType.FisherTippet;
             Assert.IsNotNull(pricingModel.BlackScholesAlgorithm.StatisticalDistribution);
-            Assert.IsInstanceOfType(pricingModel.FisherTippetDistribution.GetType(), pricingModel.BlackScholesAlgorithm.StatisticalDistribution);
+            Assert.IsInstanceOf(pricingModel.FisherTippetDistribution.GetType(), pricingModel.BlackScholesAlgorithm.StatisticalDistribution);
             Assert.AreSame(pricingModel.FisherTippetDistribution, pricingModel.ActiveDistribution);
             Assert.AreSame(pricingModel.FisherTippetDistribution, pricingModel.BlackScholesAlgorithm.StatisticalDistribution);
         }
