@@ -133,8 +133,6 @@ namespace Lormevex
       }
       MainEventLog.Source = "OptionsCalculator";
       MainEventLog.WriteEntry("OptionsCalculator Initialized.");
-      // When the log is full, entries older than seven days may be overwritten.
-      MainEventLog.ModifyOverflowPolicy(System.Diagnostics.OverflowAction.OverwriteAsNeeded, 7); 
     }
 
     public System.Diagnostics.EventLog MainEventLog
@@ -227,14 +225,18 @@ namespace Lormevex
         {
             TryRedrawContents();
         }
+    /// <summary>
+    /// InitializeComponent's autoscaling resizes the form before the controller exists, so a
+    /// resize redraws only once there is a controller.
+    /// </summary>
     private void MainApplication_Resize(object sender, EventArgs e)
     {
-        TryRedrawContents();
+        if (PricingController != null) TryRedrawContents();
     }
 
     /// <summary>
     /// Runs on every paint, move and resize. If the controller failed to initialize, it is null and
-    /// these calls throw.
+    /// the paint and move calls throw.
     /// </summary>
     private void TryRedrawContents()
     {

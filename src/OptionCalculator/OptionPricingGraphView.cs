@@ -641,8 +641,9 @@ namespace Lormevex.OptionCalculator
         private void OptionPricingGraphView_Resize(object sender, EventArgs e)
         {
             // Skipped while the window is minimized, where the size can drop to zero and creating
-            // a zero-width Bitmap throws.
-            if (mainApplication.WindowState != FormWindowState.Minimized)
+            // a zero-width Bitmap throws, and while autoscaling resizes the view before it has a
+            // parent panel.
+            if (mainApplication.WindowState != FormWindowState.Minimized && this.Parent != null)
             {
                 this.TryResize(); 
             }
