@@ -1653,9 +1653,8 @@ namespace Lormevex.OptionCalculator
 
         /// <summary>
         /// Put and call values are copied from the info panel labels, not recomputed. The minimum
-        /// value uses this control's own StockPrice, StrikePrice, InterestRate, YearsTillExpiry and
-        /// PercentVariance fields, not the model's. Those fields change only through the sliders,
-        /// GraphStockOption and the defaults.
+        /// value uses the model's inputs, which the sliders, the text boxes, GraphStockOption and
+        /// the defaults all set.
         /// </summary>
         private void TryUpdateToolStripLabels()
         {
@@ -1663,9 +1662,9 @@ namespace Lormevex.OptionCalculator
             toolStripStatusLabel_PutPriceValue.Text = labelPut.Text.ToString();
             toolStripStatusLabel_CallPriceValue.Text = labelCall.Text.ToString();
 
-            double forwardPrice = pricingModel.BlackScholesAlgorithm.GetForwardPrice(StockPrice, YearsTillExpiry, InterestRate);
+            double forwardPrice = pricingModel.BlackScholesAlgorithm.GetForwardPrice(pricingModel.BlackScholesAlgorithm.StockPrice, pricingModel.BlackScholesAlgorithm.YearsToExpiry, pricingModel.BlackScholesAlgorithm.RiskFreeRate);
 
-            double minimumValue = pricingModel.BlackScholesAlgorithm.GetMinimumValue(forwardPrice, StrikePrice, InterestRate, YearsTillExpiry, PercentVariance);
+            double minimumValue = pricingModel.BlackScholesAlgorithm.GetMinimumValue(forwardPrice, pricingModel.BlackScholesAlgorithm.StrikePrice, pricingModel.BlackScholesAlgorithm.RiskFreeRate, pricingModel.BlackScholesAlgorithm.YearsToExpiry, pricingModel.BlackScholesAlgorithm.Volatility);
             string formattedMinPrice = minimumValue.ToString("c", System.Globalization.CultureInfo.CurrentUICulture.NumberFormat);
             toolStripStatusLabel_MinimumValueValue.Text = formattedMinPrice;
         }
@@ -2116,12 +2115,13 @@ namespace Lormevex.OptionCalculator
                 numericTextBoxStock.BackColor = Color.RosyBrown;
             }
 
-            // Text edits refresh only the graph buffer, prices and status strip. Greeks are left
-            // as they were until the next full TryUpdateCalculator.
+            // Text edits refresh the graph buffer, prices, status strip and greeks, but not the
+            // boxes themselves, so the text being typed is left as it is.
             this.pricingGraph.TryDoubleBuffer();
 
-            TryUpdateToolStripLabels();
             TryUpdateInfoPanelLabels();
+            TryUpdateToolStripLabels();
+            TryUpdateGreeks();
         }
 
         private void numericTextBoxStrike_TextChanged(object sender, EventArgs e)
@@ -2150,8 +2150,9 @@ namespace Lormevex.OptionCalculator
 
             this.pricingGraph.TryDoubleBuffer();
 
-            TryUpdateToolStripLabels();
             TryUpdateInfoPanelLabels();
+            TryUpdateToolStripLabels();
+            TryUpdateGreeks();
         }
 
         private void numericTextBoxTime_TextChanged(object sender, EventArgs e)
@@ -2181,8 +2182,9 @@ namespace Lormevex.OptionCalculator
 
             this.pricingGraph.TryDoubleBuffer();
 
-            TryUpdateToolStripLabels();
             TryUpdateInfoPanelLabels();
+            TryUpdateToolStripLabels();
+            TryUpdateGreeks();
         }
 
         private void numericTextBoxRate_TextChanged(object sender, EventArgs e)
@@ -2213,8 +2215,9 @@ namespace Lormevex.OptionCalculator
 
             this.pricingGraph.TryDoubleBuffer();
 
-            TryUpdateToolStripLabels();
             TryUpdateInfoPanelLabels();
+            TryUpdateToolStripLabels();
+            TryUpdateGreeks();
         }
 
         private void numericTextBoxVolatility_TextChanged(object sender, EventArgs e)
@@ -2244,8 +2247,9 @@ namespace Lormevex.OptionCalculator
 
             this.pricingGraph.TryDoubleBuffer();
 
-            TryUpdateToolStripLabels();
             TryUpdateInfoPanelLabels();
+            TryUpdateToolStripLabels();
+            TryUpdateGreeks();
         }
 
         private void numericTextBoxYield_TextChanged(object sender, EventArgs e)
@@ -2275,8 +2279,9 @@ namespace Lormevex.OptionCalculator
 
             this.pricingGraph.TryDoubleBuffer();
 
-            TryUpdateToolStripLabels();
             TryUpdateInfoPanelLabels();
+            TryUpdateToolStripLabels();
+            TryUpdateGreeks();
         }
 
         private void numericTextBoxProportion_TextChanged(object sender, EventArgs e)
@@ -2306,8 +2311,9 @@ namespace Lormevex.OptionCalculator
 
             this.pricingGraph.TryDoubleBuffer();
 
-            TryUpdateToolStripLabels();
             TryUpdateInfoPanelLabels();
+            TryUpdateToolStripLabels();
+            TryUpdateGreeks();
         }
 
         private void numericTextBoxFrequency_TextChanged(object sender, EventArgs e)
@@ -2336,8 +2342,9 @@ namespace Lormevex.OptionCalculator
 
             this.pricingGraph.TryDoubleBuffer();
 
-            TryUpdateToolStripLabels();
             TryUpdateInfoPanelLabels();
+            TryUpdateToolStripLabels();
+            TryUpdateGreeks();
         }
 
         private void helpFileToolStripMenuItem_Click(object sender, EventArgs e)
