@@ -80,11 +80,9 @@ namespace Lormevex.OptionCalculator {
 						                     RiskFreeRate, chi, d2Value,
 						                     d1Value);
 						break;
-					// forwardValue, not StockPrice, goes back through GetForwardPrice. For
-					// European flavor both are the stock price.
-					case GraphTypes.ForwardPrice: result = GetForwardPrice(forwardValue,
-						                                                       chi,
-						                                                       RiskFreeRate);
+					// forwardValue is already the forward at chi. For European flavor it is the
+					// stock price.
+					case GraphTypes.ForwardPrice: result = forwardValue;
 						break;
 				}
 

@@ -1795,16 +1795,18 @@ namespace Lormevex.OptionCalculator
 
         private void fisherTippetDistributionToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Only the model's distribution type and the menu checks change here. Prices and graph
-            // are not recalculated until the next update.
+            // The model's distribution type changes first, then the menu checks, and then the
+            // prices, greeks and graph are recalculated under it.
             PricingModel.ActiveDistributionType = OptionPricingModel.DistributionType.FisherTippet;
             TrySetMenuItemsOnDistributionType();
+            TryUpdateCalculator();
         }
 
         private void gaussianDistributionToolStripMenuItem_Click(object sender, EventArgs e)
         {
             PricingModel.ActiveDistributionType = OptionPricingModel.DistributionType.GaussianNormal;
             TrySetMenuItemsOnDistributionType();
+            TryUpdateCalculator();
         }
 
         private void TrySetMenuItemsOnDistributionType()
@@ -1843,18 +1845,21 @@ namespace Lormevex.OptionCalculator
             // clicked item alone.
             pricingModel.BlackScholesAlgorithm.Flavor = BlackScholesAlgorithm.ModelFlavor.European;
             TrySetMenuItemsCheckedBasedOnModelFlavor();
+            TryUpdateCalculator();
         }
 
         private void americanContinuousYieldToolStripMenuItem_Click(object sender, EventArgs e)
         {
             pricingModel.BlackScholesAlgorithm.Flavor = BlackScholesAlgorithm.ModelFlavor.AmericanContinuousYield;
             TrySetMenuItemsCheckedBasedOnModelFlavor();
+            TryUpdateCalculator();
         }
 
         private void americanDiscreteProportionalToolStripMenuItem_Click(object sender, EventArgs e)
         {
             pricingModel.BlackScholesAlgorithm.Flavor = BlackScholesAlgorithm.ModelFlavor.AmericanDiscreteProportional;
             TrySetMenuItemsCheckedBasedOnModelFlavor();
+            TryUpdateCalculator();
         }
 
         private void TrySetMenuItemsCheckedBasedOnModelFlavor()
