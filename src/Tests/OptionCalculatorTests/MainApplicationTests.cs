@@ -1,3 +1,7 @@
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
 using NUnit.Framework;
 
 namespace Lormevex.Tests.OptionCalculatorTests {
@@ -30,6 +34,40 @@ namespace Lormevex.Tests.OptionCalculatorTests {
 		public void TestInitPricingModel() {
 			mainApplication = new MainApplication();
 			Assert.IsNotNull(mainApplication.PricingModel);
+		}
+		
+		[Test]
+		public void TestEscapeClosesAndLogsClosing() {
+			mainApplication = new MainApplication();
+			mainApplication.Show();
+			FormTestMethods.Raise(mainApplication, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+
+			Assert.IsFalse(mainApplication.Visible);
+			EventLogEntryCollection entries = mainApplication.MainEventLog.Entries;
+			StringAssert.StartsWith("OptionPricingCalculator Closed", entries[entries.Count - 1].Message);
+		}
+		
+		[Test]
+		public void TestResizeRebuildsGraphLayersAtPanelSize() {
+			mainApplication = new MainApplication();
+			mainApplication.Show();
+			mainApplication.Size = new Size(900, 700);
+			
+			Assert.AreEqual(mainApplication.PricingController.graphingPanel.Size, mainApplication.PricingController.PricingGraph.blankLayer.Size);
+		}
+		
+		/// <summary>
+		/// Help > Help File opens HelpFile.html from the executable's folder.
+		/// </summary>
+		[Test]
+		public void TestHelpFileBesideExecutable() {
+			string folder = Path.GetDirectoryName(typeof(MainApplication).Assembly.Location);
+			Assert.IsTrue(File.Exists(Path.Combine(folder, "HelpFile.html")));
+		}
+		
+		[TearDown]
+		public void CloseMainApplication() {
+			mainApplication?.Dispose();
 		}
 		
 		private MainApplication mainApplication;
