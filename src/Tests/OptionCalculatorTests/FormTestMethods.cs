@@ -29,8 +29,9 @@ namespace Lormevex.Tests.OptionCalculatorTests
         {
             foreach (ToolStripItem item in items)
             {
+                if (item.Name == itemName) return item;
                 ToolStripDropDownItem menu = item as ToolStripDropDownItem;
-                ToolStripItem found = item.Name == itemName ? item : menu == null ? null : Item(menu.DropDownItems, itemName);
+                ToolStripItem found = menu == null ? null : Item(menu.DropDownItems, itemName);
                 if (found != null) return found;
             }
             return null;

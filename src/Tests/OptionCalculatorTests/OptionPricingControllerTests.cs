@@ -104,15 +104,21 @@ namespace Lormevex.Tests.OptionCalculatorTests
         /// </summary>
         private OptionPricingControl NewCalculator()
         {
-            mainApplication = new MainApplication();
-            return mainApplication.PricingController;
+            calculator = new MainApplication();
+            return calculator.PricingController;
         }
+
+        /// <summary>
+        /// The job tests get a calculator of their own, so the shared mainApplication above keeps
+        /// living for the whole fixture.
+        /// </summary>
+        private MainApplication calculator;
 
         [TearDown]
         public void CloseCalculator()
         {
-            mainApplication?.Dispose();
-            mainApplication = null;
+            calculator?.Dispose();
+            calculator = null;
         }
 
         private static string Shown(OptionPricingControl controller, string label)
@@ -240,7 +246,7 @@ namespace Lormevex.Tests.OptionCalculatorTests
         public void TestViewInfoPanelHidesAndShows()
         {
             var controller = NewCalculator();
-            mainApplication.Show();
+            calculator.Show();
             var infoPanel = Find<GroupBox>(controller, "infoPanelGroupBox");
             Click(controller, "infoPanelToolStripMenuItem");
             Assert.IsFalse(infoPanel.Visible);
@@ -264,7 +270,7 @@ namespace Lormevex.Tests.OptionCalculatorTests
         public void TestViewGreeksShowsGreeksAndNarrowsSliders()
         {
             var controller = NewCalculator();
-            mainApplication.Show();
+            calculator.Show();
             var sliders = Find<GroupBox>(controller, "sliderGroupBox");
             int width = sliders.Width;
             Click(controller, "greeksToolStripMenuItem");
