@@ -262,7 +262,7 @@ namespace Lormevex.OptionCalculator
                     else if (function >= this.lowerY && function <= this.upperY)
                     {
                         // recalculate y-value
-                        locationY = canvasBitmap.Height - 1 - (int)((function + Math.Abs(this.lowerY)) * scalingFactorY);
+                        locationY = canvasBitmap.Height - 1 - (int)((function - this.lowerY) * scalingFactorY);
                     }
                     else if (function < this.lowerY)
                     {

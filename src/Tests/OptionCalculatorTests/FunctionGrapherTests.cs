@@ -81,6 +81,22 @@ namespace Lormevex.Tests.OptionCalculatorTests
             Assert.IsInstanceOf(canvasBitmap.GetType(), graph);
         }
 
+        /// <summary>
+        /// The density at 0 is 0.399, so on a y range of 0.2 to 0.6 over 100 rows it is plotted
+        /// about half way up the middle column.
+        /// </summary>
+        [Test]
+        public void TestGraphFunctionWithPositiveLowerBound()
+        {
+            DisposeObjects();
+            InitializeTests();
+
+            functionGrapher.SetGraphParameters(new Bitmap(128, 100), -4.0, 4.0, 0.2, 0.6);
+            Bitmap graph = functionGrapher.GraphFunction(this.normal, Color.Black);
+
+            Assert.IsTrue(FormTestMethods.HasCurve(graph, Color.Black));
+        }
+
         [Test]
         public void TestSetGraphParameters()
         {
