@@ -651,7 +651,8 @@ namespace Lormevex.OptionCalculator
 
         /// <summary>
         /// Paint-driven redraws go through TryDoubleBuffer, which writes via its own CreateGraphics
-        /// handle rather than e.Graphics.
+        /// handle rather than e.Graphics. DoubleBuffered stays off, because the framework's buffer,
+        /// drawn after OnPaint, would cover that image.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -692,7 +693,7 @@ namespace Lormevex.OptionCalculator
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
-            this.DoubleBuffered = true;
+            this.DoubleBuffered = false;
             this.Name = "OptionPricingGraphView";
             this.Size = new System.Drawing.Size(668, 527);
             this.Resize += new System.EventHandler(this.OptionPricingGraphView_Resize);

@@ -57,6 +57,24 @@ namespace Lormevex.Tests.OptionCalculatorTests {
 		}
 		
 		/// <summary>
+		/// The graph view alone repaints, as where a window over it goes away.
+		/// </summary>
+		[Test]
+		public void TestGraphRepaintShowsCurveOnScreen() {
+			mainApplication = new MainApplication();
+			mainApplication.Show();
+			Application.DoEvents();
+			var graph = mainApplication.PricingController.PricingGraph;
+			graph.Refresh();
+			
+			var screen = new Bitmap(graph.Width, graph.Height);
+			using (Graphics copy = Graphics.FromImage(screen)) {
+				copy.CopyFromScreen(graph.PointToScreen(Point.Empty), Point.Empty, graph.Size);
+			}
+			Assert.IsTrue(FormTestMethods.HasCurve(screen, Color.Green));
+		}
+		
+		/// <summary>
 		/// Help > Help File opens HelpFile.html from the executable's folder.
 		/// </summary>
 		[Test]
