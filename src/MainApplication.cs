@@ -225,21 +225,19 @@ namespace Lormevex
         {
             TryRedrawContents();
         }
-    /// <summary>
-    /// InitializeComponent's autoscaling resizes the form before the controller exists, so a
-    /// resize redraws only once there is a controller.
-    /// </summary>
     private void MainApplication_Resize(object sender, EventArgs e)
     {
-        if (PricingController != null) TryRedrawContents();
+        TryRedrawContents();
     }
 
     /// <summary>
-    /// Runs on every paint, move and resize. If the controller failed to initialize, it is null and
-    /// the paint and move calls throw.
+    /// Runs on every paint, move and resize, and redraws only once there is a controller: there is
+    /// none while InitializeComponent's autoscaling resizes the form, nor after it failed to
+    /// initialize.
     /// </summary>
     private void TryRedrawContents()
     {
+        if (PricingController == null) return;
         PricingController.Update();
         pricingController.PricingGraph.Update();
         pricingController.PricingGraph.TryDoubleBuffer();

@@ -47,6 +47,16 @@ namespace Lormevex.Tests.OptionCalculatorTests {
 			StringAssert.StartsWith("OptionPricingCalculator Closed", entries[entries.Count - 1].Message);
 		}
 		
+		/// <summary>
+		/// A controller that failed to initialize is left null; moving the form still works.
+		/// </summary>
+		[Test]
+		public void TestMoveWithoutController() {
+			mainApplication = new MainApplication();
+			mainApplication.PricingController = null;
+			Assert.DoesNotThrow(() => mainApplication.Location = new Point(40, 40));
+		}
+		
 		[Test]
 		public void TestResizeRebuildsGraphLayersAtPanelSize() {
 			mainApplication = new MainApplication();
