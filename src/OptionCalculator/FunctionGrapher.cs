@@ -278,13 +278,15 @@ namespace Lormevex.OptionCalculator
             catch (Exception e)
             {
                 // Errors are logged and then swallowed, so a partially drawn bitmap is still
-                // returned; this needs a non-null eventLog.
-                this.eventLog.WriteEntry("FunctionGrapher.GraphFunction() " + algorithm.ToString(), EventLogEntryType.FailureAudit);
-                this.eventLog.WriteEntry(e.ToString(), EventLogEntryType.Warning);
-                this.eventLog.WriteEntry("locationY: " + yValue.ToString(), EventLogEntryType.Information);
-                this.eventLog.WriteEntry("Type: " + algorithm.GetType().ToString(), EventLogEntryType.Information);
+                // returned; a grapher made without an event log only swallows them.
+                this.eventLog?.WriteEntry("FunctionGrapher.GraphFunction() " + algorithm.ToString(), EventLogEntryType.FailureAudit);
+                this.eventLog?.WriteEntry(e.ToString(), EventLogEntryType.Warning);
+                this.eventLog?.WriteEntry("locationY: " + yValue.ToString(), EventLogEntryType.Information);
+                this.eventLog?.WriteEntry("Type: " + algorithm.GetType().ToString(), EventLogEntryType.Information);
             }
 
+            drawing.Dispose();
+            pen.Dispose();
             return graph;
         }
 
@@ -348,6 +350,8 @@ namespace Lormevex.OptionCalculator
                 }
             }
 
+            drawing.Dispose();
+            pen.Dispose();
             return verticalGridBitmap;
         }
 
@@ -379,6 +383,8 @@ namespace Lormevex.OptionCalculator
                 }
             }
 
+            drawing.Dispose();
+            pen.Dispose();
             return horizontalGridBitmap;
         }
 

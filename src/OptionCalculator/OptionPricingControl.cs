@@ -2366,8 +2366,10 @@ namespace Lormevex.OptionCalculator
             helpFileForm.Controls.Add(webBrowser);
             webBrowser.Dock = DockStyle.Fill;
 
-            // ShowDialog blocks this control until the help window closes.
+            // ShowDialog blocks this control until the help window closes, which leaves the form
+            // and its browser to be disposed here.
             helpFileForm.ShowDialog();
+            helpFileForm.Dispose();
         }
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)

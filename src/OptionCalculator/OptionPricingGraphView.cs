@@ -168,6 +168,7 @@ namespace Lormevex.OptionCalculator
             Graphics mBlankGraphic = Graphics.FromImage(blankLayer);
             
             mBlankGraphic.Clear(Color.White);
+            mBlankGraphic.Dispose();
         }
 
         private void InitializeGraph()
@@ -378,7 +379,9 @@ namespace Lormevex.OptionCalculator
                 PricingAlgorithm.GraphType = BlackScholesAlgorithm.GraphTypes.MinimumValue;
                 TrySetGraphZoomParameters();
                 // The layer field is replaced by the grapher's returned bitmap, not drawn into;
-                // the Graphics from InitializeGraphics keeps pointing at the old bitmap.
+                // the old bitmap is disposed, and the Graphics from InitializeGraphics, which
+                // nothing draws through, keeps pointing at it.
+                minimumValueLayer?.Dispose();
                 minimumValueLayer = functionGrapher.GraphFunction(PricingAlgorithm, Color.Black);
             }
             catch (Exception ex)
@@ -393,6 +396,7 @@ namespace Lormevex.OptionCalculator
             {
                 PricingAlgorithm.GraphType = BlackScholesAlgorithm.GraphTypes.PutPrice;
                 TrySetGraphZoomParameters();
+                putPriceLayer?.Dispose();
                 putPriceLayer = functionGrapher.GraphFunction(PricingAlgorithm, Color.Blue);
             }
             catch (Exception ex)
@@ -407,6 +411,7 @@ namespace Lormevex.OptionCalculator
             {
                 PricingAlgorithm.GraphType = BlackScholesAlgorithm.GraphTypes.CallPrice;
                 TrySetGraphZoomParameters();
+                callPriceLayer?.Dispose();
                 callPriceLayer = functionGrapher.GraphFunction(pricingModel.BlackScholesAlgorithm, Color.Green);
             }
             catch (Exception ex)
@@ -422,6 +427,7 @@ namespace Lormevex.OptionCalculator
             {
                 PricingAlgorithm.GraphType = BlackScholesAlgorithm.GraphTypes.ForwardPrice;
                 TrySetGraphZoomParameters();
+                forwardPriceLayer?.Dispose();
                 forwardPriceLayer = functionGrapher.GraphFunction(pricingModel.BlackScholesAlgorithm, Color.Tan);
             }
             catch (Exception ex)
@@ -505,6 +511,11 @@ namespace Lormevex.OptionCalculator
                         }
                     }
                 }
+                mPen.Dispose();
+                mGraph.Dispose();
+                mFont.Dispose();
+                mTextBrush.Dispose();
+                gridLayer.Dispose();
                 gridLayer = mBitmap;
             }
             catch (Exception ex)
@@ -541,6 +552,7 @@ namespace Lormevex.OptionCalculator
                 // x covers -5..5 standard deviations and y covers 0..1, which is independent of
                 // the zoom setting.
                 functionGrapher.SetGraphParameters(this.Size, -5, 5, 0, 1);
+                pdfLayer?.Dispose();
                 pdfLayer = functionGrapher.GraphFunction(mainApplication.PricingModel.ActiveDistribution, Color.Black);
             }
             catch (Exception ex)
@@ -555,6 +567,7 @@ namespace Lormevex.OptionCalculator
             {
                 mainApplication.PricingModel.ActiveDistribution.ActiveGraphType = DistributionFunctions.CumulativeDistribution;
                 functionGrapher.SetGraphParameters(this.Size, -5, 5, 0, 1);
+                cdfLayer?.Dispose();
                 cdfLayer = functionGrapher.GraphFunction(mainApplication.PricingModel.ActiveDistribution, Color.Black);
             }
             catch (Exception ex)
@@ -595,6 +608,13 @@ namespace Lormevex.OptionCalculator
 
         private void DisposeDrawingObjects()
         {
+            // The Graphics go before the bitmaps they draw on.
+            foreach (IDisposable drawingObject in new IDisposable[] { timeNowGraphic, pdfGraphic, callPriceGraphic, putPriceGraphic, gridGraphic, cdfGraphic, forwardPriceGraphic, minimumValueGraphic, doubleBufferGraphic, canvasGraphic,
+                functionGrapher?.Canvas, functionGrapher?.Graph, functionGrapher?.VerticalGrid, functionGrapher?.HorizontalGrid, functionGrapher?.Overlay, functionGrapher?.Result,
+                putPriceLayer, timeNowLayer, pdfLayer, minimumValueLayer, newBackgroundImage, doubleBufferImage, callPriceLayer, gridLayer, cdfLayer, forwardPriceLayer, blankLayer })
+            {
+                drawingObject?.Dispose();
+            }
             functionGrapher = null;
             putPriceLayer = null;
             timeNowLayer = null;
@@ -626,8 +646,8 @@ namespace Lormevex.OptionCalculator
         {
             Panel parentPanel = (Panel)this.Parent;
             this.Size = parentPanel.Size; 
-            // References are only cleared here; the new objects are created right after, in the
-            // same order the constructor uses.
+            // The old objects are disposed and their references cleared here; the new objects are
+            // created right after, in the same order the constructor uses.
             DisposeDrawingObjects();
             InitializeLayers();
             InitializeGraphics();

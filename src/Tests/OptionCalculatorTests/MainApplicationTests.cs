@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -82,6 +83,23 @@ namespace Lormevex.Tests.OptionCalculatorTests {
 				copy.CopyFromScreen(graph.PointToScreen(Point.Empty), Point.Empty, graph.Size);
 			}
 			Assert.IsTrue(FormTestMethods.HasCurve(screen, Color.Green));
+		}
+		
+		/// <summary>
+		/// A repaint disposes the grid and curve it draws anew, and a resize every old layer.
+		/// </summary>
+		[Test]
+		public void TestRepaintAndResizeDisposeReplacedLayers() {
+			mainApplication = new MainApplication();
+			mainApplication.Show();
+			var graph = mainApplication.PricingController.PricingGraph;
+			Bitmap[] replaced = { graph.gridLayer, graph.callPriceLayer, graph.blankLayer };
+			graph.TryDoubleBuffer();
+			mainApplication.Size = new Size(900, 700);
+			
+			foreach (Bitmap layer in replaced) {
+				Assert.Throws<ArgumentException>(() => { int width = layer.Width; });
+			}
 		}
 		
 		/// <summary>
