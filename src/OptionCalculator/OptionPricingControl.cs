@@ -2169,11 +2169,12 @@ namespace Lormevex.OptionCalculator
                 pricingModel.BlackScholesAlgorithm.YearsToExpiry = numericTextBoxTime.Double;
 
                 // The box holds years and the slider holds days. For example, 1.5 years gives
-                // 547.5, which the int cast truncates to 547. Anything above 10 years pins the
-                // slider at 3650.
+                // 547.5, which the int cast truncates to 547; rounding to 9 decimals first keeps a
+                // slider's own 2545 days, shown as 6.97260273972603, from coming back as 2544.
+                // Anything above 10 years pins the slider at 3650.
                 if (numericTextBoxTime.Double * 365 <= trackBar_Time.Maximum)
                 {
-                    trackBar_Time.Value = Convert.ToInt32((int)(numericTextBoxTime.Double * 365));
+                    trackBar_Time.Value = Convert.ToInt32((int)Math.Round(numericTextBoxTime.Double * 365, 9));
                 }
                 else if (numericTextBoxTime.Double * 365 > trackBar_Time.Maximum)
                 {
@@ -2201,8 +2202,9 @@ namespace Lormevex.OptionCalculator
                 pricingModel.BlackScholesAlgorithm.RiskFreeRate = numericTextBoxRate.Double;
 
                 // The int cast truncates rather than rounds. For example, 0.057 gives 5.7, which
-                // becomes 5. Rates above 0.20 pin the slider at its maximum of 20.
-                int rateIntegerTimes100 = Convert.ToInt32((int)(numericTextBoxRate.Double * 100));
+                // becomes 5. Rounding to 9 decimals first keeps 0.29, whose product is
+                // 28.999999999999996, at 29. Rates above 0.20 pin the slider at its maximum of 20.
+                int rateIntegerTimes100 = Convert.ToInt32((int)Math.Round(numericTextBoxRate.Double * 100, 9));
 
                 if (rateIntegerTimes100 <= trackBar_RiskFreeRate.Maximum)
                 {
@@ -2233,8 +2235,9 @@ namespace Lormevex.OptionCalculator
             {
                 pricingModel.BlackScholesAlgorithm.Volatility = numericTextBoxVolatility.Double;
 
-                // Truncated percent, so 0.305 becomes 30. Values above 1.00 pin the slider at 100.
-                int volatilityIntegerTimes100 = Convert.ToInt32((int)(numericTextBoxVolatility.Double * 100));
+                // Truncated percent, so 0.305 becomes 30 and 0.29 stays 29. Values above 1.00 pin
+                // the slider at 100.
+                int volatilityIntegerTimes100 = Convert.ToInt32((int)Math.Round(numericTextBoxVolatility.Double * 100, 9));
 
                 if (volatilityIntegerTimes100 <= trackBar_Volatility.Maximum)
                 {
@@ -2266,7 +2269,7 @@ namespace Lormevex.OptionCalculator
                 pricingModel.BlackScholesAlgorithm.DividendYield = numericTextBoxYield.Double;
 
                 // Truncated percent; yields above 1.00 pin the slider at 100.
-                int yieldIntegerTimes100 = Convert.ToInt32((int)(numericTextBoxYield.Double * 100));
+                int yieldIntegerTimes100 = Convert.ToInt32((int)Math.Round(numericTextBoxYield.Double * 100, 9));
 
                 if (yieldIntegerTimes100 <= trackBar_Yield.Maximum)
                 {
@@ -2298,7 +2301,7 @@ namespace Lormevex.OptionCalculator
                 pricingModel.BlackScholesAlgorithm.DividendProportion = numericTextBoxProportion.Double;
 
                 // Truncated percent; proportions above 1.00 pin the slider at 100.
-                int proportionIntegerTimes100 = Convert.ToInt32((int)(numericTextBoxProportion.Double * 100));
+                int proportionIntegerTimes100 = Convert.ToInt32((int)Math.Round(numericTextBoxProportion.Double * 100, 9));
 
                 if (proportionIntegerTimes100 <= trackBar_Proportion.Maximum)
                 {

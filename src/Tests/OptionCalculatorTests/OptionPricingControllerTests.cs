@@ -157,6 +157,23 @@ namespace Lormevex.Tests.OptionCalculatorTests
             Assert.AreEqual("20", controller.numericTextBoxStock.Text);
         }
 
+        /// <summary>
+        /// A slider's value comes back through its box: 0.29 times 100 is 28.999999999999996, and
+        /// 2545 days show as 6.97260273972603 years.
+        /// </summary>
+        [Test]
+        public void TestSliderKeepsItsValueThroughItsBox()
+        {
+            var controller = NewCalculator();
+            foreach (var (name, value) in new[] { ("trackBar_Volatility", 29), ("trackBar_Time", 2545) })
+            {
+                var slider = Find<TrackBar>(controller, name);
+                slider.Value = value;
+                Raise(slider, "OnScroll", System.EventArgs.Empty);
+                Assert.AreEqual(value, slider.Value, name);
+            }
+        }
+
         [Test]
         public void TestEmptyBoxIsTintedAndKeepsPrices()
         {
