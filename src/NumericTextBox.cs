@@ -55,7 +55,8 @@ namespace Lormevex.OptionCalculator
         {
             /*
             Only digits, the decimal separator, the group separator,
-            the negative sign, backspace and space are allowed.
+            the negative sign, backspace, space and the control keys
+            (copy, paste, select all) are allowed.
              */
             base.OnKeyPress(e);
 
@@ -79,9 +80,9 @@ namespace Lormevex.OptionCalculator
             {
                 // Decimal separator, group separator or negative sign are OK
             }
-            else if (e.KeyChar == '\b')
+            else if (Char.IsControl(e.KeyChar))
             {
-                // Backspace key is OK
+                // Backspace and the other control keys are OK
             }
             else if (e.KeyChar == ' ')
             {
