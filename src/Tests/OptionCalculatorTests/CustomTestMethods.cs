@@ -40,8 +40,8 @@ namespace Lormevex.Tests.OptionCalculatorTests
 
         public double RandomRealNumber()
         {
-            // Next(3) yields only 0 to 2, so NegLessNegOne, the fourth member, is never chosen.
-            return (RandomNumber((NumericRange)random.Next(3)));
+            // Next(4) yields 0 to 3, one for each of the four ranges.
+            return (RandomNumber((NumericRange)random.Next(4)));
         }
 
         public string GetBadText()

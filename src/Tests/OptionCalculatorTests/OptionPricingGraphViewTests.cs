@@ -4,7 +4,7 @@ using NUnit.Framework;
 namespace Lormevex.Tests.OptionCalculatorTests
 {
     /// <summary>
-    /// Each test calls CommonConstructor first, which drops any earlier objects and creates a new
+    /// Each test calls CommonConstructor first, which disposes any earlier objects and creates a new
     /// MainApplication.
     /// </summary>
     [TestFixture]
@@ -29,6 +29,8 @@ namespace Lormevex.Tests.OptionCalculatorTests
 
         private void DisposeTestObjects()
         {
+            this.graphView?.Dispose();
+            this.mainApplication?.Dispose();
             this.graphView = null;
             this.mainApplication = null;
         }
@@ -54,7 +56,7 @@ namespace Lormevex.Tests.OptionCalculatorTests
             // with OptionPricingGraphView.
             Assert.IsNotNull(this.graphView.PricingAlgorithm);
             Assert.IsNotNull(this.graphView.functionGrapher);
-            Assert.IsNotNull(this.graphView.PricingAlgorithm);
+            Assert.IsNotNull(this.graphView.pricingModel);
 
             Assert.IsNotNull(this.graphView.timeNowGraphic);
             Assert.IsNotNull(this.graphView.pdfGraphic);
@@ -64,7 +66,7 @@ namespace Lormevex.Tests.OptionCalculatorTests
             Assert.IsNotNull(this.graphView.gridGraphic);
             Assert.IsNotNull(this.graphView.cdfGraphic);
             Assert.IsNotNull(this.graphView.canvasGraphic);
-            Assert.IsNotNull(this.graphView.pdfGraphic);
+            Assert.IsNotNull(this.graphView.callPriceGraphic);
 
             Assert.IsNotNull(this.graphView.blankLayer);
             Assert.IsNotNull(this.graphView.timeNowLayer);
