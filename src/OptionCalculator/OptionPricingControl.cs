@@ -1659,8 +1659,8 @@ namespace Lormevex.OptionCalculator
         private void TryUpdateToolStripLabels()
         {
             //  toolstrip text
-            toolStripStatusLabel_PutPriceValue.Text = labelPut.Text.ToString();
-            toolStripStatusLabel_CallPriceValue.Text = labelCall.Text.ToString();
+            toolStripStatusLabel_PutPriceValue.Text = labelPut.Text;
+            toolStripStatusLabel_CallPriceValue.Text = labelCall.Text;
 
             double forwardPrice = pricingModel.BlackScholesAlgorithm.GetForwardPrice(pricingModel.BlackScholesAlgorithm.StockPrice, pricingModel.BlackScholesAlgorithm.YearsToExpiry, pricingModel.BlackScholesAlgorithm.RiskFreeRate);
 
@@ -2174,7 +2174,7 @@ namespace Lormevex.OptionCalculator
                 // Anything above 10 years pins the slider at 3650.
                 if (numericTextBoxTime.Double * 365 <= trackBar_Time.Maximum)
                 {
-                    trackBar_Time.Value = Convert.ToInt32((int)Math.Round(numericTextBoxTime.Double * 365, 9));
+                    trackBar_Time.Value = (int)Math.Round(numericTextBoxTime.Double * 365, 9);
                 }
                 else if (numericTextBoxTime.Double * 365 > trackBar_Time.Maximum)
                 {
@@ -2204,7 +2204,7 @@ namespace Lormevex.OptionCalculator
                 // The int cast truncates rather than rounds. For example, 0.057 gives 5.7, which
                 // becomes 5. Rounding to 9 decimals first keeps 0.29, whose product is
                 // 28.999999999999996, at 29. Rates above 0.20 pin the slider at its maximum of 20.
-                int rateIntegerTimes100 = Convert.ToInt32((int)Math.Round(numericTextBoxRate.Double * 100, 9));
+                int rateIntegerTimes100 = (int)Math.Round(numericTextBoxRate.Double * 100, 9);
 
                 if (rateIntegerTimes100 <= trackBar_RiskFreeRate.Maximum)
                 {
@@ -2237,7 +2237,7 @@ namespace Lormevex.OptionCalculator
 
                 // Truncated percent, so 0.305 becomes 30 and 0.29 stays 29. Values above 1.00 pin
                 // the slider at 100.
-                int volatilityIntegerTimes100 = Convert.ToInt32((int)Math.Round(numericTextBoxVolatility.Double * 100, 9));
+                int volatilityIntegerTimes100 = (int)Math.Round(numericTextBoxVolatility.Double * 100, 9);
 
                 if (volatilityIntegerTimes100 <= trackBar_Volatility.Maximum)
                 {
@@ -2269,7 +2269,7 @@ namespace Lormevex.OptionCalculator
                 pricingModel.BlackScholesAlgorithm.DividendYield = numericTextBoxYield.Double;
 
                 // Truncated percent; yields above 1.00 pin the slider at 100.
-                int yieldIntegerTimes100 = Convert.ToInt32((int)Math.Round(numericTextBoxYield.Double * 100, 9));
+                int yieldIntegerTimes100 = (int)Math.Round(numericTextBoxYield.Double * 100, 9);
 
                 if (yieldIntegerTimes100 <= trackBar_Yield.Maximum)
                 {
@@ -2301,7 +2301,7 @@ namespace Lormevex.OptionCalculator
                 pricingModel.BlackScholesAlgorithm.DividendProportion = numericTextBoxProportion.Double;
 
                 // Truncated percent; proportions above 1.00 pin the slider at 100.
-                int proportionIntegerTimes100 = Convert.ToInt32((int)Math.Round(numericTextBoxProportion.Double * 100, 9));
+                int proportionIntegerTimes100 = (int)Math.Round(numericTextBoxProportion.Double * 100, 9);
 
                 if (proportionIntegerTimes100 <= trackBar_Proportion.Maximum)
                 {

@@ -26,13 +26,13 @@ namespace Lormevex.Tests.OptionCalculatorTests
                 case NumericRange.PosGreaterOne:
                     // Next() returns a value from 0 to Int32.MaxValue - 1, so despite the range
                     // name, 0 can be returned here.
-                    r = (double)random.Next();
+                    r = random.Next();
                     break;
                 case NumericRange.NegGreaterNegOne:
-                    r = (double)-1 * random.NextDouble();
+                    r = -1 * random.NextDouble();
                     break;
                 case NumericRange.NegLessNegOne:
-                    r = (double)-1 * random.Next();
+                    r = -1 * random.Next();
                     break;
             }
             return r;

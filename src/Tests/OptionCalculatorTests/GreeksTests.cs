@@ -32,7 +32,7 @@ namespace Lormevex.Tests.OptionCalculatorTests
             // With a volatility of 0.02 the option is so far out of the money that delta is only
             // asserted to lie strictly between 0 and 1e-12.
             Assert.Greater(1.0e-12, deltaCallA);
-            Assert.Less((double)0, deltaCallA);
+            Assert.Less(0.0, deltaCallA);
             double deltaCallB = blackScholes.GetDeltaCall(stock: 7.0, strike: 10.0, time: 7.0, rate: 0.05, volatility: 0.3);
             // Each exact expectation is bracketed by two bounds about 1e-15 apart, so nearly any
             // change in the order of floating-point operations will fail these tests.
@@ -62,7 +62,7 @@ namespace Lormevex.Tests.OptionCalculatorTests
             Constructor();
             double gammaNumeratorA = blackScholes.GetGammaNumerator(stock: 5.0, strike: 8.0, time: 3.0, rate: 0.05, volatility: 0.02);
             Assert.Greater(1e-13, gammaNumeratorA);
-            Assert.Less((double)0, gammaNumeratorA);
+            Assert.Less(0.0, gammaNumeratorA);
             double gammaNumeratorB = blackScholes.GetGammaNumerator(stock: 7, strike: 10, time: 7, rate: 0.05, volatility: 0.3);
             Assert.Greater(0.369950368234396, gammaNumeratorB);
             Assert.Less(0.369950368234394, gammaNumeratorB);
@@ -91,7 +91,7 @@ namespace Lormevex.Tests.OptionCalculatorTests
             // values as arguments; property state carries over to later tests in the same fixture.
             AssignVariablesToAlgorithm();
             double gammaPutA = blackScholes.GetGammaPut(5.0, 8.0, 3.0, 0.05, 0.02);
-            Assert.Less((double)0, gammaPutA);
+            Assert.Less(0.0, gammaPutA);
             Assert.Greater(1.0e-17, gammaPutA);
             double gammaPutB = blackScholes.GetGammaPut(7, 10, 7, 0.05, 0.3);
             // Gamma is the same for calls and puts, so both tests expect 0.066584807604420 for the
@@ -106,7 +106,7 @@ namespace Lormevex.Tests.OptionCalculatorTests
         {
             Constructor();
             double gammaCallA = blackScholes.GetGammaCall(5.0, 8.0, 3.0, 0.05, 0.02);
-            Assert.Less((double)0, gammaCallA);
+            Assert.Less(0.0, gammaCallA);
             Assert.Greater(1e-18, gammaCallA);
             double gammaCallB = blackScholes.GetGammaCall(7, 10, 7, 0.05, 0.3);
             Assert.Less(0.06658480760441, gammaCallB);
@@ -118,7 +118,7 @@ namespace Lormevex.Tests.OptionCalculatorTests
         {
             Constructor();
             double vegaCallA = blackScholes.GetVegaCall(5.0, 8.0, 3.0, 0.05, 0.02);
-            Assert.Less((double)0, vegaCallA);
+            Assert.Less(0.0, vegaCallA);
             Assert.Greater(1e-11, vegaCallA);
             double vegaCallB = blackScholes.GetVegaCall(7, 10, 7, 0.05, 0.3);
             Assert.Less(6.851576702494851, vegaCallB);
@@ -130,7 +130,7 @@ namespace Lormevex.Tests.OptionCalculatorTests
         {
             Constructor();
             double vegaPutA = blackScholes.GetVegaPut(5.0, 8.0, 3.0, 0.05, 0.02);
-            Assert.Less((double)0, vegaPutA);
+            Assert.Less(0.0, vegaPutA);
             Assert.Greater(1e-11, vegaPutA);
             double vegaPutB = blackScholes.GetVegaPut(7, 10, 7, 0.05, 0.3);
             // Vega is likewise the same for calls and puts, so the two vega tests share bounds.
@@ -144,7 +144,7 @@ namespace Lormevex.Tests.OptionCalculatorTests
             Constructor();
             double thetaCallA = blackScholes.GetThetaCall(5.0, 8.0, 3.0, 0.05, 0.02);
             Assert.Less(-1e-17, thetaCallA);
-            Assert.Greater((double)0, thetaCallA);
+            Assert.Greater(0.0, thetaCallA);
             double thetaCallB = blackScholes.GetThetaCall(7, 10, 7, 0.05, 0.3);
             Assert.Greater(-0.120726709664496, thetaCallB);
             Assert.Less(-0.120726709664498, thetaCallB);
@@ -167,7 +167,7 @@ namespace Lormevex.Tests.OptionCalculatorTests
         {
             Constructor();
             double rhoCallA = blackScholes.GetRhoCall(5.0, 8.0, 3.0, 0.05, 0.02);
-            Assert.Less((double)0, rhoCallA);
+            Assert.Less(0.0, rhoCallA);
             Assert.Greater(1e-18, rhoCallA);
             double rhoCallB = blackScholes.GetRhoCall(7, 10, 7, 0.05, 0.3);
             Assert.Less(16.9017393530294, rhoCallB);
