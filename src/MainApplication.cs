@@ -204,9 +204,7 @@ namespace Lormevex
     /// </summary>
     private void MainApplication_KeyDown(object sender, KeyEventArgs e)
     {
-      Keys k = e.KeyData;
-
-      switch (k)
+      switch (e.KeyData)
       {
         case Keys.Escape:
           this.Close();

@@ -175,64 +175,55 @@ namespace Lormevex.OptionCalculator
 #region Distribution Properties
         public double GetMean()
         {
-            double result = 0;
-            return result;
+            return 0;
         }
 
 
         public double GetMedian()
         {
-            double result = 0;
-            return result;
+            return 0;
 
         }
 
         public double GetMode()
         {
-            double result = 0;
-            return result;
+            return 0;
 
         }
 
         public double GetVariance()
         {
-            double result = 0;
-            return result;
+            return 0;
 
         }
 
         public double GetSkewness()
         {
-            double result = 0;
-            return result;
+            return 0;
 
         }
 
         public double GetKurtosis()
         {
-            double result = 0;
-            return result;
+            return 0;
 
         }
 
         public double GetEntropy()
         {
-            double result = 0;
-            return result;
+            return 0;
 
         }
 
         public double GetMoment()
         {
-            double result = 0;
-            return result;
+            return 0;
 
         }
 
         public double GetCharacteristic()
         {
-            double result = 0;
-            return result;
+            return 0;
         }
         #endregion
     }

@@ -127,7 +127,6 @@ namespace Lormevex.OptionCalculator
             get { return canvasBitmap; }
             set
             {
-                this.canvasBitmap = null;
                 this.canvasBitmap = value;
                 InitializeImageObjects();
             }
@@ -246,11 +245,10 @@ namespace Lormevex.OptionCalculator
 
                 // Each pixel column advances x by incrementX; with -4 to 4 on 128 pixels, columns
                 // 0 to 127 sample x = -4 to 3.9375.
-                for (int canvas = 0; canvas < canvasBitmap.Width; canvas++)
+                for (int locationX = 0; locationX < canvasBitmap.Width; locationX++)
                 {
                     double function = algorithm.Function(xValue);
 
-                    int locationX = canvas;
                     int locationY = 0;
 
                     // Values outside the y range are pinned to the top or bottom row instead of
@@ -336,7 +334,6 @@ namespace Lormevex.OptionCalculator
 
         public Bitmap GetVerticalGridBitmap(Color color)
         {
-            verticalGridBitmap = null;
             verticalGridBitmap = new Bitmap(canvasBitmap);
             Graphics drawing = Graphics.FromImage(verticalGridBitmap);
             Pen pen = new Pen(color, 1.0f);
@@ -357,7 +354,6 @@ namespace Lormevex.OptionCalculator
 
         public Bitmap GetHorizontalGridBitmap(Color color)
         {
-            horizontalGridBitmap = null;
             horizontalGridBitmap = new Bitmap(canvasBitmap);
             Graphics drawing = Graphics.FromImage(horizontalGridBitmap);
             Pen pen = new Pen(color, 1.0f);
