@@ -43,20 +43,20 @@ namespace Lormevex.OptionCalculator
         /// </summary>
         public double Function(double chi)
         {
-            double functionResult = 0;
+            double result = 0;
             switch (activeGraphType)
             {
                 case DistributionFunctions.ProbabilityDistribution:
-                    functionResult = GetProbabilityDensity(chi);
+                    result = GetProbabilityDensity(chi);
                     break;
                 case DistributionFunctions.CumulativeDistribution:
-                    functionResult = GetCumulativeDistribution(chi);
+                    result = GetCumulativeDistribution(chi);
                     break;
                 default:
                     break;
             }
 
-            return functionResult;
+            return result;
         }
 
         /// <summary>

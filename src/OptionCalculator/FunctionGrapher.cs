@@ -247,22 +247,22 @@ namespace Lormevex.OptionCalculator
                 // 0 to 127 sample x = -4 to 3.9375.
                 for (int locationX = 0; locationX < canvasBitmap.Width; locationX++)
                 {
-                    double function = algorithm.Function(xValue);
+                    double functionValue = algorithm.Function(xValue);
 
                     int locationY = 0;
 
                     // Values outside the y range are pinned to the top or bottom row instead of
                     // being dropped.
-                    if (function > this.upperY)
+                    if (functionValue > this.upperY)
                     {
                         locationY = 0;
                     }
-                    else if (function >= this.lowerY && function <= this.upperY)
+                    else if (functionValue >= this.lowerY && functionValue <= this.upperY)
                     {
                         // recalculate y-value
-                        locationY = canvasBitmap.Height - 1 - (int)((function - this.lowerY) * scalingFactorY);
+                        locationY = canvasBitmap.Height - 1 - (int)((functionValue - this.lowerY) * scalingFactorY);
                     }
-                    else if (function < this.lowerY)
+                    else if (functionValue < this.lowerY)
                     {
                         locationY = canvasBitmap.Height - 1;
                     }
@@ -338,12 +338,12 @@ namespace Lormevex.OptionCalculator
             Graphics drawing = Graphics.FromImage(verticalGridBitmap);
             Pen pen = new Pen(color, 1.0f);
 
-            for (int canvas = 0; canvas < verticalGridBitmap.Width; canvas++)
+            for (int x = 0; x < verticalGridBitmap.Width; x++)
             {
                 // draw lines for x-values
-                if (canvas % this.gridMajorIncrementX == 0.0)
+                if (x % this.gridMajorIncrementX == 0.0)
                 {
-                    drawing.DrawLine(pen, canvas, 0, canvas, verticalGridBitmap.Height);
+                    drawing.DrawLine(pen, x, 0, x, verticalGridBitmap.Height);
                 }
             }
 
@@ -367,15 +367,15 @@ namespace Lormevex.OptionCalculator
             drawing.DrawLine(pen, 0, halfway, horizontalGridBitmap.Width, halfway);
 
             // draw lines for cdf y-values
-            for (int canvas = 0; canvas < halfway; canvas++)
+            for (int y = 0; y < halfway; y++)
             {
                 
                 // Lines are placed symmetrically above and below the midline at multiples of
-                // incrementY from it; canvas 0 is included only when halfway is itself a multiple.
-                if ((halfway - canvas) % incrementY == 0)
+                // incrementY from it; row 0 is included only when halfway is itself a multiple.
+                if ((halfway - y) % incrementY == 0)
                 {
-                    drawing.DrawLine(pen, 0, canvas, horizontalGridBitmap.Width, canvas);
-                    drawing.DrawLine(pen, 0, horizontalGridBitmap.Height - canvas, horizontalGridBitmap.Width, horizontalGridBitmap.Height - canvas);
+                    drawing.DrawLine(pen, 0, y, horizontalGridBitmap.Width, y);
+                    drawing.DrawLine(pen, 0, horizontalGridBitmap.Height - y, horizontalGridBitmap.Width, horizontalGridBitmap.Height - y);
                 }
             }
 

@@ -112,8 +112,8 @@ namespace Lormevex.OptionCalculator
         /// </summary>
         private void InitializeDrawingObjects()
         {
-            Bitmap testBitmap = new Bitmap(this.Width, this.Height);
-            functionGrapher = new FunctionGrapher(mainApplication.MainEventLog, testBitmap);
+            Bitmap canvas = new Bitmap(this.Width, this.Height);
+            functionGrapher = new FunctionGrapher(mainApplication.MainEventLog, canvas);
 
             timeNowUpperPoint = new Point(0, 0);
             timeNowLowerPoint = new Point(0, this.Height);
