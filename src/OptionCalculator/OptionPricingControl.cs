@@ -1277,11 +1277,11 @@ namespace Lormevex.OptionCalculator
         /// <summary>
         /// Holds volatility as a fraction, so 0.3 means 30 percent.
         /// </summary>
-        private double percentVariance; //  vol
-        public double PercentVariance
+        private double volatility; //  vol
+        public double Volatility
         {
-            get { return percentVariance; }
-            set { percentVariance = value; }
+            get { return volatility; }
+            set { volatility = value; }
         }
 
         private DateTime expiryDate;
@@ -1305,14 +1305,11 @@ namespace Lormevex.OptionCalculator
             set { dividendYield = value; }
         }
 
-        /// <summary>
-        /// Backs DividendFrequency.
-        /// </summary>
-        private double dividendNumber;
+        private double dividendFrequency;
         public double DividendFrequency
         {
-            get { return dividendNumber; }
-            set { dividendNumber = value; }
+            get { return dividendFrequency; }
+            set { dividendFrequency = value; }
         }
 
         private double dividendProportion;
@@ -1324,7 +1321,7 @@ namespace Lormevex.OptionCalculator
 
         /// <summary>
         /// OptionPricingControl, constructor create a calculator with default values for
-        /// stock, strike, interest, percentVariance, time, dividends
+        /// stock, strike, interest, volatility, time, dividends
         /// </summary>
         public OptionPricingControl(MainApplication mainApplication)
         {
@@ -1394,7 +1391,7 @@ namespace Lormevex.OptionCalculator
             this.StrikePrice = 10.0;    //  $
             this.InterestRate = 0.05;   //  5 %
             this.YearsTillExpiry = 7.0; //  7 years
-            this.PercentVariance = 0.3; //  30 %
+            this.Volatility = 0.3; //  30 %
             this.DividendYield = 0.03;
             this.DividendProportion = 0.01;
             this.DividendFrequency = 4;
@@ -1503,8 +1500,8 @@ namespace Lormevex.OptionCalculator
             {
                 // The slider runs 0..100 in whole percent, and the model takes a fraction. The
                 // default 30 becomes 0.30.
-                this.PercentVariance = trackBar_Volatility.Value * 0.01;
-                pricingModel.BlackScholesAlgorithm.Volatility = this.PercentVariance;
+                this.Volatility = trackBar_Volatility.Value * 0.01;
+                pricingModel.BlackScholesAlgorithm.Volatility = this.Volatility;
 
                 TryUpdateCalculator();
 
@@ -1999,7 +1996,7 @@ namespace Lormevex.OptionCalculator
             this.StrikePrice = strike;
             this.YearsTillExpiry = time;
             this.InterestRate = rate;
-            this.PercentVariance = volatility;
+            this.Volatility = volatility;
 
             pricingModel.BlackScholesAlgorithm.StockPrice = stock;
             pricingModel.BlackScholesAlgorithm.StrikePrice = strike;
