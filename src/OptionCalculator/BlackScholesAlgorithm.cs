@@ -307,32 +307,31 @@ namespace Lormevex.OptionCalculator {
 		}
 
 		/// <summary>
-		/// Returns the discount factor e^(-rT), not a logarithm. Example: r 0.05, T 1 gives about
-		/// 0.9512.
+		/// The discount factor e^(-rT). Example: r 0.05, T 1 gives about 0.9512.
 		/// </summary>
-		public double GetLogarithmicVolatileRate(double rate, double time) {
-			return System.Math.Exp(GetVolatileRateTerm(rate, time));
+		public double GetDiscountFactor(double rate, double time) {
+			return System.Math.Exp(GetDiscountExpPower(rate, time));
 		}
 
-		public double GetVolatileRateTerm(double rate, double time) {
+		public double GetDiscountExpPower(double rate, double time) {
 			return -1.0 * rate * time;
 		}
 
 		/// <summary>
 		/// K·e^(-rT)·N(d2).
 		/// </summary>
-		public double GetLogVolatileRateStrikeDistribution(double stock,
+		public double GetDiscountedStrikeDistribution(double stock,
 		        double strike,
 		        double time, double rate, double volatility) {
 			double d2 = GetD2(stock,
 			                  strike, time, rate, volatility);
-			return GetLogVolatileRateStrikeDistribution(strike, d2, rate, time);
+			return GetDiscountedStrikeDistribution(strike, d2, rate, time);
 		}
 
-		public double GetLogVolatileRateStrikeDistribution(double strike,
+		public double GetDiscountedStrikeDistribution(double strike,
 		        double d2, double rate,
 		        double time) {
-			return GetLogarithmicVolatileRate(rate, time) *
+			return GetDiscountFactor(rate, time) *
 			       GetStrikeDistribution(strike, d2);
 		}
 
@@ -356,7 +355,7 @@ namespace Lormevex.OptionCalculator {
 		public double GetCallPrice(double stock, double strike, double d1,
 		                           double d2, double rate, double time) {
 			return GetStockDistribution(stock, d1) -
-			       GetLogVolatileRateStrikeDistribution(strike, d2, rate, time);
+			       GetDiscountedStrikeDistribution(strike, d2, rate, time);
 		}
 
 		/// <summary>
@@ -368,7 +367,7 @@ namespace Lormevex.OptionCalculator {
 
 			double d1Negative = -1.0 * d1;
 			double d2Negative = -1.0 * d2;
-			return GetLogVolatileRateStrikeDistribution(strike, d2Negative,
+			return GetDiscountedStrikeDistribution(strike, d2Negative,
 			        rate,
 			        time) - stock * distribution.GetCumulativeDistribution(
 			               d1Negative);
@@ -546,7 +545,7 @@ namespace Lormevex.OptionCalculator {
 		                           double d2) {
 			double negativeRate = -1 * rate;
 			return negativeRate *
-			       GetLogVolatileRateStrikeDistribution(strike, d2, rate,
+			       GetDiscountedStrikeDistribution(strike, d2, rate,
 			               time);
 		}
 
@@ -570,7 +569,7 @@ namespace Lormevex.OptionCalculator {
 		                          double d2) {
 			double d2Negative = d2 * -1.0;
 			return (rate) *
-			       GetLogVolatileRateStrikeDistribution(strike, d2Negative, rate,
+			       GetDiscountedStrikeDistribution(strike, d2Negative, rate,
 			               time);
 		}
 
@@ -594,7 +593,7 @@ namespace Lormevex.OptionCalculator {
 		                         double d2) {
 
 			return time *
-			       GetLogVolatileRateStrikeDistribution(strike, d2, rate,
+			       GetDiscountedStrikeDistribution(strike, d2, rate,
 			               time);
 		}
 
@@ -611,7 +610,7 @@ namespace Lormevex.OptionCalculator {
 
 			double d2Negative = d2 * -1.0;
 			return -1.0 * (time) *
-			       GetLogVolatileRateStrikeDistribution(strike, d2Negative,
+			       GetDiscountedStrikeDistribution(strike, d2Negative,
 			               rate, time);
 		}
 
@@ -624,7 +623,7 @@ namespace Lormevex.OptionCalculator {
 
 		public double GetDiscountedExercisePrice(double strike, double rate,
 		        double time) {
-			return strike * GetLogarithmicVolatileRate(rate, time);
+			return strike * GetDiscountFactor(rate, time);
 		}
 
 		/// <summary>
@@ -801,8 +800,8 @@ namespace Lormevex.OptionCalculator {
 		}
 
 		public double GetForwardD1StrikeD2Difference(double forwardD1,
-		        double strikD2) {
-			return forwardD1 - strikD2;
+		        double strikeD2) {
+			return forwardD1 - strikeD2;
 		}
 
 		public double GetCallExpPower(double rate, double time) {

@@ -431,19 +431,19 @@ namespace Lormevex.Tests.OptionCalculatorTests
         /// −rT. For example −0.05·3 = −0.15 and −0.05·7 = −0.35.
         /// </summary>
         [Test]
-        public void TestVolatileRateTerm()
+        public void TestDiscountExpPower()
         {
             this.TestConstructor();
 
-            double Value = blackScholesAlgorithm.GetVolatileRateTerm(0.05, 3);
+            double Value = blackScholesAlgorithm.GetDiscountExpPower(0.05, 3);
             Assert.Less(-0.150000000001, Value);
             Assert.Greater(-0.149999999999, Value);
 
-            double Values = blackScholesAlgorithm.GetVolatileRateTerm(0.05, 3);
+            double Values = blackScholesAlgorithm.GetDiscountExpPower(0.05, 3);
             Assert.Less(-0.150000000001, Values);
             Assert.Greater(-0.149999999999, Values);
 
-            double ValueC = blackScholesAlgorithm.GetVolatileRateTerm(0.05, 7);
+            double ValueC = blackScholesAlgorithm.GetDiscountExpPower(0.05, 7);
             Assert.Less(-0.350000000001, ValueC);
             Assert.Greater(-0.349999999999, ValueC);
         }
@@ -452,19 +452,19 @@ namespace Lormevex.Tests.OptionCalculatorTests
         /// e^(−rT), the discount factor. e^−0.15 = 0.8607080 and e^−0.35 = 0.7046881.
         /// </summary>
         [Test]
-        public void TestLogrithmicVolatileRate()
+        public void TestDiscountFactor()
         {
             this.TestConstructor();
 
-            double Value = blackScholesAlgorithm.GetLogarithmicVolatileRate(0.05, 3);
+            double Value = blackScholesAlgorithm.GetDiscountFactor(0.05, 3);
             Assert.Greater(0.860707976425059, Value);
             Assert.Less(0.860707976425057, Value);
 
-            double Values = blackScholesAlgorithm.GetLogarithmicVolatileRate(0.05, 3);
+            double Values = blackScholesAlgorithm.GetDiscountFactor(0.05, 3);
             Assert.Greater(0.860707976425059, Values);
             Assert.Less(0.860707976425057, Values);
 
-            double ValueC = blackScholesAlgorithm.GetLogarithmicVolatileRate(0.05, 7);
+            double ValueC = blackScholesAlgorithm.GetDiscountFactor(0.05, 7);
             Assert.Greater(0.7046880897187136, ValueC);
             Assert.Less(0.7046880897187133, ValueC);
         }
@@ -500,15 +500,15 @@ namespace Lormevex.Tests.OptionCalculatorTests
         /// K·e^(−rT)·N(d2). With d2 near −9.26 the result is positive and below 1e-19.
         /// </summary>
         [Test]
-        public void TestLogVolatileRateStrikeDistribution()
+        public void TestDiscountedStrikeDistribution()
         {
             this.TestConstructor();
 
-            double Value = blackScholesAlgorithm.GetLogVolatileRateStrikeDistribution(8, -9.255029582409177, 0.05, 3);
+            double Value = blackScholesAlgorithm.GetDiscountedStrikeDistribution(8, -9.255029582409177, 0.05, 3);
             Assert.Greater(0.0000000000000000001, Value);
             Assert.Less(0, Value);
 
-            double Values = blackScholesAlgorithm.GetLogVolatileRateStrikeDistribution(8, -9.255029582409177, 0.05, 3);
+            double Values = blackScholesAlgorithm.GetDiscountedStrikeDistribution(8, -9.255029582409177, 0.05, 3);
             Assert.Greater(0.0000000000000000001, Values);
             Assert.Less(0, Values);
         }
@@ -1229,7 +1229,7 @@ namespace Lormevex.Tests.OptionCalculatorTests
         }
         
         /// <summary>
-        /// −rT, the same value as GetVolatileRateTerm.
+        /// −rT, the same value as GetDiscountExpPower.
         /// </summary>
         [Test]
         public void TestCallExpPower()
@@ -1247,7 +1247,7 @@ namespace Lormevex.Tests.OptionCalculatorTests
         }
 
         /// <summary>
-        /// e^(−rT), the same as GetLogarithmicVolatileRate. The bounds are written with Less first
+        /// e^(−rT), the same as GetDiscountFactor. The bounds are written with Less first
         /// here.
         /// </summary>
         [Test]
