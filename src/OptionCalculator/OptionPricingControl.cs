@@ -1391,7 +1391,7 @@ namespace Lormevex.OptionCalculator
             this.StrikePrice = 10.0;    //  $
             this.InterestRate = 0.05;   //  5 %
             this.YearsTillExpiry = 7.0; //  7 years
-            this.Volatility = 0.3; //  30 %
+            this.Volatility = 0.3;      //  30 %
             this.DividendYield = 0.03;
             this.DividendProportion = 0.01;
             this.DividendFrequency = 4;
